@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+using SWS;
+using UnityEngine.Advertisements;
+
+public class LevelCompleteScript : MonoBehaviour {
+
+
+	public Text RewardText;
+	// Use this for initialization
+	void Start () {
+		GiveRewardText ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	void GiveRewardText ()
+	{
+		// CurLevel is 1-based but is used here as a 0-based index, so the text shows the next
+		// level's reward, and level 15 reads past the 15-entry array.
+		RewardText.text = LevelSelectionScript.RewardsCash [PlayerPrefs.GetInt ("CurLevel")].ToString ();
+	}
+
+	public void NextButtonClicked ()
+	{
+		Time.timeScale = 1;
+		GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
+		int curLvl = PlayerPrefs.GetInt ("CurLevel");
+		curLvl++;
+		// Fifteen levels share five scenes. Example: CurLevel 7 becomes 8, and 8 % 5 = 3, so the
+		// Level3 scene loads.
+		int leftLvl = curLvl % 5;
+		if (leftLvl == 0) {
+						leftLvl = 5;
+				}
+		PlayerPrefs.SetInt ("CurLevel", curLvl);
+		PlayerPrefs.SetInt ("CurrentLevel", leftLvl);
+		Application.LoadLevel ("Level" + leftLvl);
+	}
+
+	public void HomeButtonClicked ()
+	{	
+		Time.timeScale = 1;
+		GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
+		if (Advertisement.IsReady ()) {
+						Advertisement.Show ();
+				}
+		Application.LoadLevel ("MainMenu");
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BulletSpawner : MonoBehaviour	{
+	/// <summary>
+	/// Set by Gun.Spa; the first spawner to see it consumes it.
+	/// </summary>
+	public static bool Doo = false;
+	public float force;
+	public GameObject Bullet;
+	public BulletSpawner() {
+		force = 300;
+	}
+	static BulletSpawner() {
+	}
+	public virtual void Update () {
+		// Spawns one physics bullet pushed forward with force, then clears the shared flag.
+		if(Doo==(true)) {
+			GameObject Bulletx;
+			Bulletx = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+			Bulletx.GetComponent<Rigidbody>().AddForce(transform.forward * force);
+			
+			Doo = false;
+		}
+	}
+	public virtual void Main() {
+	}
+}

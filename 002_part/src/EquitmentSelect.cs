@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class EquitmentSelect : MonoBehaviour	{
+	public GameObject[] Sights;
+	public int AimSelect;
+	public Mem Mode;
+	public enum Mem
+	{
+		None, //0
+		LazerRed, //1
+		LazerGreen, //2
+	}
+	public GameObject Laser;
+	public bool Silinced;
+	private int Before;
+	private int Lock;
+	public EquitmentSelect() {
+		Mode = Mem.LazerRed;
+		Lock = 0;
+		LockNow = true;
+		Change = false;
+	}
+	public virtual void Start () {
+		// Stores the enum value plus one, e.g. X2 (1) becomes 2 and X0 (123) becomes 124.
+		Before = ((int)((Gun)GetComponent(typeof(Gun))).GunOptions.RandomShoot+1);
+		Sights[AimSelect].active = true;
+	}
+	public virtual IEnumerator Domom() {
+		yield return new WaitForSeconds(0.1f);
+		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 2 is written,
+		// e.g. 3 gives 1.
+		if((Before != 1)==(true)) {
+			((Gun)GetComponent(typeof(Gun))).GunOptions.RandomShoot = (Shootx.Spa)(Before - 2);
+		}
+	}
+	private bool LockNow;
+	private bool Change;
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,292 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Obj	{
+	public GameObject TextObj;
+	public GameObject FireObj;
+	public GameObject ReloadObj;
+	public GameObject Fps;
+	public GameObject Silincer;
+	public Obj  () {
+	}
+}
+[System.Serializable]
+public class Shootx	{
+	public int Ammo;
+	public int LeftAmmo;
+	public int ClipAmmo;
+	public bool OneFire;
+	public string SpecialFireName;
+	public string SpecialReloadName;
+	public int Zoom;
+	public float Damage;
+	public float Recoil;
+	public float AimSensitivity;
+	public bool Silinced;
+	public Spa RandomShoot;
+	[System.Serializable]
+	public enum Spa
+	{
+		X0 = 123, //123
+		X1 = 0, //0
+		X2 = 1, //1
+		X3 = 2, //2
+	}
+	public Tim TimeOptions;
+	[System.Serializable]
+	public class Tim	{
+		public float ReloadTime;
+		public float FireTime;
+		public float TakesTime;
+		public float FireBulletTime;
+		public Tim() {
+			ReloadTime = 1;
+			FireTime = 0.5f;
+			TakesTime = 0.5f;
+		}
+	}
+	[System.Serializable]
+	public class Ses	{
+		public AudioClip ReloadSound;
+		public AudioClip FireSound;
+		public AudioClip FireSilincerSound;
+		public Ses() {
+		}
+	}
+	public Ses Sounds;
+	public Aim AimOption;
+	[System.Serializable]
+	public class Aim	{
+		public Vector3 NormalPoz;
+		public Vector3 AimPoz;
+		public float Speed;
+		public Aim() {
+			Speed = 3;
+		}
+	}
+	public Shootx() {
+		SpecialFireName = "Fire";
+		SpecialReloadName = "Reload";
+		AimSensitivity = 2;
+		RandomShoot = Shootx.Spa.X1;
+		TimeOptions = new Shootx.Tim();
+		Sounds = new Shootx.Ses();
+		AimOption = new Shootx.Aim();
+	}
+}
+[System.Serializable]
+public class Gun : MonoBehaviour	{
+	public bool FireNow;
+	public bool CanChangeGun;
+	public Obj Objects;
+	public Shootx GunOptions;
+	public bool CanFire;
+	public bool CanReload;
+	public Gun() {
+		Objects = new Obj();
+		GunOptions = new Shootx();
+	}
+	/// <summary>
+	/// Firing, reloading and switching stay locked until the draw time TakesTime has passed.
+	/// </summary>
+	public virtual IEnumerator Start() {
+		yield return new WaitForSeconds(GunOptions.TimeOptions.TakesTime);
+		CanFire = true;
+		CanReload = true;
+		CanChangeGun = true;
+	}
+	public virtual void Update () {
+		// Looks up the ammo text by tag each frame until one is found.
+		if(Objects.TextObj == null==(true)) {
+			Objects.TextObj = GameObject.FindGameObjectWithTag("PlayerText");
+		}
+		if(GunOptions.Silinced==(true)) {
+			Objects.Silincer.active = true;
+		} else {
+			Objects.Silincer.active = false;   
+		}
+		if(FireNow==(true)) {
+			StartCoroutine(Shoot());
+			FireNow = false;
+		}
+		AimSpeed.Speed = GunOptions.AimSensitivity;
+		// Keeps the bullet spawn delay within the fire interval so each spawn fires before the
+		// next shot can start.
+		if((GunOptions.TimeOptions.FireBulletTime <= GunOptions.TimeOptions.FireTime)==(false)) {
+			GunOptions.TimeOptions.FireBulletTime = GunOptions.TimeOptions.FireTime;	
+		}
+		if(Crouch.crouching==(true)) {
+			GunOptions.AimOption.NormalPoz = new Vector3(0, -0.01f, 0);
+		} else {
+			GunOptions.AimOption.NormalPoz = new Vector3(0, 0, 0);
+		}
+		// Shows clip and reserve, e.g. "30||90".
+		if(Objects.TextObj != null==(true)) {
+			((UnityEngine.UI.Text)Objects.TextObj.GetComponent(typeof(UnityEngine.UI.Text))).text = ((((GunOptions.Ammo + "||") as string) + GunOptions.LeftAmmo) as string);
+		}
+		if(((CharacterMotor)Objects.Fps.GetComponent(typeof(CharacterMotor))).grounded==(true)) {
+			// Running forces the field of view back to 60 degrees, plays the sway animation and
+			// lowers the gun.
+			if(CharacterMotor.isRun==(true)) {
+				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
+				if((GunOptions.RandomShoot==Shootx.Spa.X1)==(true)) {
+				RandomShoot.Say = 0;
+			}
+				else if(GunOptions.RandomShoot==Shootx.Spa.X2==(true)) {
+					RandomShoot.Say = 1;
+						}
+				else if(GunOptions.RandomShoot==Shootx.Spa.X3==(true)) {
+					RandomShoot.Say = 2;
+						}
+				else if(GunOptions.RandomShoot==Shootx.Spa.X0==(true)) {
+					RandomShoot.Say = -1;
+				}
+				CharacterMotor.isAim = false;
+				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
+			}
+			else if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isZooming==(true)) {
+				CharacterMotor.isAim = true;				
+				Zoom.bg = (Mathf.Lerp(Zoom.bg, GunOptions.Zoom, (Time.deltaTime * GunOptions.AimOption.Speed)));            
+				RandomShoot.Say = -1;
+				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.AimPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
+			}
+			if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isZooming==(false)) {
+				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
+					
+					if(GunOptions.RandomShoot==Shootx.Spa.X1==(true)) {
+							RandomShoot.Say = 0;
+						}
+					else if(GunOptions.RandomShoot==Shootx.Spa.X2==(true)) {
+							RandomShoot.Say = 1;
+						}
+					else if(GunOptions.RandomShoot==Shootx.Spa.X3==(true)) {
+							RandomShoot.Say = 2;
+						}
+					else if(GunOptions.RandomShoot==Shootx.Spa.X0==(true)) {
+							RandomShoot.Say = -1;
+					}
+					CharacterMotor.isAim = false;
+					transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
+			}
+		}
+		if(((CharacterMotor)Objects.Fps.GetComponent(typeof(CharacterMotor))).grounded==(true)) {
+			if(!(Run.Runing==(true))) {
+				// Both branches start Shoot while firing is held; CanFire, cleared for FireTime,
+				// sets the fire rate.
+				if((CanFire==(true)) && (GunOptions.Ammo>0==(true))) {
+					if((GunOptions.OneFire==(true))) {
+						if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {
+							StartCoroutine(Shoot());     
+						}
+					}
+					else if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {					
+						StartCoroutine(Shoot());     
+					}
+				}
+			}
+		}
+		// An empty clip reloads automatically while reserve ammo remains.
+		if(((GunOptions.Ammo==0) && ((GunOptions.LeftAmmo>0) && (CanReload==(true))))) {
+			StartCoroutine(Reload2());
+		}
+		if(Input.GetKeyDown("r")==(true)) {
+			// Manual reload only when reserve exists and the clip is not full.
+			if((CanReload==(true)) && ((GunOptions.LeftAmmo>0) && (GunOptions.Ammo != GunOptions.ClipAmmo))) {
+				StartCoroutine(Reload());
+			}
+		}
+	}
+	public virtual IEnumerator Shoot() {
+		// Locks firing, reloading and switching until FireTime has passed.
+		CanChangeGun = false;
+		CanReload = false;
+		CanFire = false;
+		ShootGunBullet.Doo = true;
+		Recoil.Doo = true;
+		if(!(GunOptions.Silinced==(true))) {
+			MuzzleFlashRot.Fire = true;
+			GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.FireSound, 0.7f);
+		} else {
+			GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.FireSilincerSound, 0.7f);
+		}
+		Recoil.Damage = GunOptions.Recoil;
+		float OlDamage;
+		// A silencer halves damage, e.g. 40 becomes 20.
+		if(GunOptions.Silinced==(true)) {
+			OlDamage = GunOptions.Damage / 2;
+		} else {
+			OlDamage = GunOptions.Damage;
+		}
+		ShootGunBullet.Damage = OlDamage;
+		// The physical bullet spawns after FireBulletTime, while the hit raycast runs at once.
+		Invoke("Spa", GunOptions.TimeOptions.FireBulletTime);
+		// Rewinding first lets rapid shots restart the animation from the beginning.
+		Objects.FireObj.GetComponent<Animation>().Rewind(GunOptions.SpecialFireName);
+		Objects.FireObj.GetComponent<Animation>().Play(GunOptions.SpecialFireName);				
+		GetComponent<Animation>().Rewind("Fire");
+		GetComponent<Animation>().Play("Fire"); 
+		GunOptions.Ammo = GunOptions.Ammo - 1;	
+		yield return new WaitForSeconds(GunOptions.TimeOptions.FireTime);
+		CanFire = true;
+		CanReload = true;	
+		CanChangeGun = true;
+	}
+	public virtual void Spa() {
+		BulletSpawner.Doo = true;
+	}
+	public virtual IEnumerator Reload() {
+		CanFire = false;
+		CanReload = false;
+		CanChangeGun = false;
+		GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.ReloadSound, 0.7f);
+		GetComponent<Animation>().Play("Reload");
+		Objects.ReloadObj.GetComponent<Animation>().Play(GunOptions.SpecialReloadName);
+		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
+		// Fills the clip from reserve, e.g. clip 30, ammo 10, reserve 15: need 20, so ammo becomes
+		// 25 and reserve 0; with reserve 50, ammo becomes 30 and reserve 30.
+		int Fark;
+		Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Farx;
+		Farx = GunOptions.LeftAmmo - Fark;
+		if(Farx >= 0==(true)) {
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
+			GunOptions.Ammo = GunOptions.Ammo + Fark;
+		}
+		else{
+			GunOptions.Ammo = GunOptions.Ammo + GunOptions.LeftAmmo;
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - GunOptions.LeftAmmo;
+		}
+		CanFire = true;
+		CanChangeGun = true;
+		CanReload = true;
+	}
+	/// <summary>
+	/// Same refill as Reload but without the ReloadObj animation; used for automatic reloads.
+	/// </summary>
+	public virtual IEnumerator Reload2() {
+		CanReload = false;
+		CanFire = false;
+		CanChangeGun = false;
+		GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.ReloadSound, 0.7f);
+		GetComponent<Animation>().Play("Reload");
+		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
+		int Fark;
+		Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Farx;
+		Farx = GunOptions.LeftAmmo - Fark;
+		if(Farx >= 0==(true)) {
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
+			GunOptions.Ammo = GunOptions.Ammo + Fark;
+		}
+		else{
+			GunOptions.Ammo = GunOptions.Ammo + GunOptions.LeftAmmo;
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - GunOptions.LeftAmmo;
+		}
+		CanFire = true;
+		CanChangeGun = true;
+		CanReload = true;		
+	}
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Hitted : MonoBehaviour	{
+	public static bool Doo = false;
+	public float  Sam;
+	public bool St;
+	private bool Can;
+	public Hitted() {	
+	}
+	static Hitted() {
+	}
+	public virtual void Update () {
+		transform.localScale = new Vector3(Sam, Sam, Sam);
+		// Shrinks 0.0002 per frame, so a full marker vanishes in about five frames.
+		if(Can==(true) && (St==(true))) {
+			Sam -= 0.0002f;
+		}
+	   	if(!(Sam >= 0==(true))) {
+			Sam = 0;
+			St = false;		
+		}
+		// A new hit cancels pending Cm calls so shrinking waits until the marker has been shown.
+		if((Doo==(true))) {
+			CancelInvoke();
+			Can = false;
+			StartCoroutine(Corr());
+			Doo = false;   
+		} 
+		else {
+			// Queued every frame without a hit to re-enable shrinking after 0.7 seconds.
+			Invoke("Cm", 0.7f);
+		}
+	}
+	public virtual void Cm() {
+		Can = true;
+	}
+	public virtual void Start () {
+		Sam = 0;
+	}
+	public virtual IEnumerator Corr() {
+		yield return new WaitForSeconds(0.1f);  
+		// Marker appears 0.1 s after the hit and starts shrinking 0.6 s later.
+		Sam = 0.0008558895f;   
+		yield return new WaitForSeconds(0.6f);
+		if(!(Sam <= 0==(true))) {
+					St = true;   
+		}
+	}
+	public virtual void Main() {
+	}
+}

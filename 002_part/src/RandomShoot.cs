@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RandomShoot : MonoBehaviour	{
+	public static int Say = 0;
+	public RandomShoot() {
+	}
+	static RandomShoot() {
+	}
+	public virtual void Update () {
+		// Values outside -1 to 2 leave the current animation playing.
+		if(Say==-1==(true)) {
+			GetComponent<Animation>().Play("Idle");
+		}
+		else if(Say==0==(true)) {
+			GetComponent<Animation>().Play("Ran");
+		}
+		else if(Say==1==(true)) {
+			GetComponent<Animation>().Play("Ran1");
+		}
+		else if(Say==2==(true)) {
+			GetComponent<Animation>().Play("Ran2");
+		}
+	}
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public partial class TargetHealt : MonoBehaviour {
+
+public float Healt = 100;
+
+public virtual void ApplyDamage(float Damage) {
+Healt -= Damage;
+}
+
+public virtual void Update() {
+if(!(Healt > 0)) {
+TargetKilled();
+// Removing this component stops Update, so TargetKilled runs only once.
+Destroy(GetComponent("TargetHealt"));
+}
+}
+}

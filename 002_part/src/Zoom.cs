@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Zoom : MonoBehaviour {
+
+public static float bg = 60;
+
+public virtual void Update()
+{
+// Only the object whose own Camera is enabled sets both fields of view.
+if(transform.GetComponent<Camera>().enabled == true)
+{
+Camera.main.fieldOfView = bg;
+
+var cam = GameObject.Find("FakeCamera").GetComponent<Camera>();
+cam.GetComponent<Camera>().fieldOfView = bg;
+}
+}
+
+}

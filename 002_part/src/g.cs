@@ -1,0 +1,68 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class g : MonoBehaviour	{
+	public GameObject CurrentGun;
+	public GameObject NextGun;
+	public bool Can;
+	public GameObject Anim;
+	public GameObject[] Guns;
+	public int FirtsGun;
+	public int SecondaryGun;
+	public g() {
+		Can = true;
+	}
+	public virtual void Start () {
+		// Indexes are used here before Update clamps them to the array length.
+		Guns[FirtsGun].active = true;
+		CurrentGun = Guns[FirtsGun];
+		NextGun = Guns[SecondaryGun];		
+	}
+	public virtual void Update () {
+		// Keeps both indexes within the last valid slot.
+		if(FirtsGun>Guns.Length - 1==(true)) {
+			FirtsGun = (Guns.Length - 1);
+		}
+		if(SecondaryGun>Guns.Length - 1==(true)) {
+			SecondaryGun = (Guns.Length - 1);
+		}		
+		// Can blocks a second switch while one is running; the current gun must also allow
+		// changing.
+		if((Can==(true)) && ((Input.GetKeyDown("q")==(true)) && (((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true)))) {			
+			StartCoroutine(ChangeGun());
+		}		
+	}
+	public virtual IEnumerator ChangeGun() {
+		// Sequence takes about one second: 0.5 s put away, swap active objects, 0.5 s draw.
+		Can = false;
+		Anim.GetComponent<Animation>().Play("TakeIn");
+		CurrentGun.GetComponent<Animation>().Play("TakeOut");
+		((Gun)CurrentGun.GetComponent(typeof(Gun))).CanFire = false;	
+			
+		yield return new WaitForSeconds(0.5f);
+		((Gun)NextGun.GetComponent(typeof(Gun))).CanFire = false;	
+		Anim.GetComponent<Animation>().Play("TakeOut");
+		
+		CurrentGun.active = false;
+		NextGun.active = true;
+		NextGun.GetComponent<Animation>().Play("TakeIn");
+		yield return new WaitForSeconds(0.5f);
+	
+		// References are swapped only after the draw finishes, so CurrentGun stays the old gun
+		// during the switch.
+		GameObject Save;
+		Save = CurrentGun;
+		CurrentGun = NextGun;
+		NextGun = Save;		
+		((Gun)CurrentGun.GetComponent(typeof(Gun))).CanFire = true;
+		Can = true;		
+	}
+	public virtual void GunChangeButtonClicked() {
+		if(((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true)) {
+			StartCoroutine(ChangeGun());
+		}
+	}
+	public virtual void Main() {
+	}
+}
