@@ -19,9 +19,8 @@ public class LevelCompleteScript : MonoBehaviour {
 
 	void GiveRewardText ()
 	{
-		// CurLevel is 1-based but is used here as a 0-based index, so the text shows the next
-		// level's reward, and level 15 reads past the 15-entry array.
-		RewardText.text = LevelSelectionScript.RewardsCash [PlayerPrefs.GetInt ("CurLevel")].ToString ();
+		// CurLevel is 1-based and RewardsCash 0-based, so level 1 shows RewardsCash[0].
+		RewardText.text = LevelSelectionScript.RewardsCash [PlayerPrefs.GetInt ("CurLevel") - 1].ToString ();
 	}
 
 	public void NextButtonClicked ()

@@ -34,6 +34,11 @@ public virtual void FireButtonUp ()
 isFiring = false;
 }
 
+public virtual void ZoomButtonDown ()
+{
+isZooming = true;
+}
+
 public virtual void ZoomButtonUp ()
 {
 isZooming = false;

@@ -29,8 +29,6 @@ public bool Can = true;
 /// </summary>
 public virtual void Jumpx()
 {
-GetComponent<AudioSource>().Play();
-
 // Untagged ground uses the rock clips, the same as Concrete.
 if(Ground == "Untagged")
 GetComponent<AudioSource>().clip = RockSounds.JumpSound;
@@ -59,6 +57,9 @@ GetComponent<AudioSource>().clip = RockSounds.JumpSound;
              {
              GetComponent<AudioSource>().clip = WaterSounds.JumpSound;
              }
+
+// The clip is set before Play, so the ground's jump sound plays.
+GetComponent<AudioSource>().Play();
 }
 
 /// <summary>

@@ -15,4 +15,12 @@ TargetKilled();
 Destroy(GetComponent("TargetHealt"));
 }
 }
+
+/// <summary>
+/// Counts the kill in TargetKilled, which GameplayScript reads, and plays the death animation.
+/// </summary>
+public virtual void TargetKilled() {
+PlayerPrefs.SetInt("TargetKilled", PlayerPrefs.GetInt("TargetKilled") + 1);
+GetComponent<Animator>().SetBool("Death", true);
+}
 }
