@@ -1,0 +1,3 @@
+// Starts the game at the main menu and plays the commands read from standard input.
+Host.Start();
+Host.Run(System.Console.In);
