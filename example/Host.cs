@@ -12,12 +12,14 @@ using UnityEngine.UI;
 public static class Host
 {
     static string scene;
+    static GameObject sceneObject;
 
     public static void Start()
     {
         Engine.Reset();
         Scenes.Register();
         scene = null;
+        sceneObject = null;
         Application.LoadLevel("MainMenu");
         Engine.Frame();
         ReportScene();
@@ -97,11 +99,12 @@ public static class Host
             target.SendMessage(w[methodAt]);
     }
 
-    // A newly loaded scene gets its first frame, so that its scripts have started.
+    // A newly loaded or reloaded scene gets its first frame, so that its scripts have started.
     static void ReportScene()
     {
-        if (Application.loadedLevelName == scene) return;
+        if (Application.loadedLevelName == scene && sceneObject != null) return;
         scene = Application.loadedLevelName;
+        sceneObject = Engine.ActiveObjects.FirstOrDefault();
         Console.WriteLine("Scene " + scene);
         Engine.Frame();
     }

@@ -272,7 +272,7 @@ public static class Scenes
 
         // Targets, by yaw from the start view: guard 0, wood 30, oil drum 60, water 90, metal -30,
         // train -60.
-        var explosion = Effect("Explosion").transform;
+        var explosion = Prefab("Explosion").transform;
         var guard = Target("Guard", "Player", 0, 30, new Vector3(1, 2, 1));
         guard.AddComponent<Animator>();
         guard.AddComponent<TargetHealt>();
