@@ -111,6 +111,7 @@ public static class Host
 
     static void Show()
     {
+        Console.WriteLine("Scene " + Application.loadedLevelName);
         foreach (var g in Engine.ActiveObjects)
         {
             var parts = new List<string> { g.name };
