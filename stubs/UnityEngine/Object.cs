@@ -58,7 +58,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => isActive;
         public bool activeInHierarchy => isActive && !destroyed && !template && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool active { get => isActive; set => SetActive(value); }
 
