@@ -120,11 +120,13 @@ public static class Host
             var image = g.GetComponent<Image>();
             var animation = g.GetComponent<Animation>();
             var animator = g.GetComponent<Animator>();
+            var audio = g.GetComponent<AudioSource>();
             if (text != null) parts.Add("\"" + text.text + "\"");
             if (camera != null && camera.enabled) parts.Add("camera, field of view " + camera.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
             if (image != null && image.enabled) parts.Add("image");
             if (animation != null && animation.playing != null) parts.Add("playing " + animation.playing);
             if (animator != null && animator.enabled) parts.Add("animator on");
+            if (audio != null && audio.played.Count > 0) parts.Add("played " + audio.played[^1]?.name);
             Console.WriteLine("  " + string.Join(" | ", parts));
         }
     }

@@ -33,9 +33,17 @@ public static class Scenes
 
     static Text Label(string name, GameObject parent = null) => Make(name, parent).AddComponent<Text>();
 
+    // An object whose AudioSource holds a placeholder clip named after it.
+    static GameObject Sound(string name)
+    {
+        var g = Make(name);
+        g.AddComponent<AudioSource>().clip = new AudioClip(name);
+        return g;
+    }
+
     static void Common()
     {
-        Make("buttonclick").AddComponent<AudioSource>();
+        Sound("buttonclick");
         Make("Ads").AddComponent<GoogleMobileAdsDemoScript>();
     }
 
@@ -170,11 +178,9 @@ public static class Scenes
         gameplay.LevelCompleteDialog.AddComponent<LevelCompleteScript>().RewardText = Label("RewardText", gameplay.LevelCompleteDialog);
         gameplay.LevelFailDialog = Make("LevelFailDialog", active: false);
         gameplay.LevelFailDialog.AddComponent<LevelFailScript>();
-        Make("LevelCompleteSound").AddComponent<AudioSource>();
-        Make("PlayerDeathSound").AddComponent<AudioSource>();
-        var bulletSound = Make("BulletSound");
-        bulletSound.AddComponent<AudioSource>();
-        bulletSound.AddComponent<AnimationSoundEventScript>();
+        Sound("LevelCompleteSound");
+        Sound("PlayerDeathSound");
+        Sound("BulletSound").AddComponent<AnimationSoundEventScript>();
         Common();
         Make("PauseMenu").AddComponent<PauseMenuScript>().PauseMenuDialog = Make("PauseMenuDialog", active: false);
         var objective = Make("Objective").AddComponent<ObjectiveDialogScript>();
