@@ -107,6 +107,20 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void ACompletedLevelTakesNoMoreHits()
+    {
+        Level();
+        Shoot(2);
+        Do("axis Mouse X 30");
+        Shoot(2);
+        Assert.NotNull(Find("LevelCompleteBanner"));
+        Do("wait 3.6");
+        Assert.Equal(3, Get<GameplayScript>("Gameplay").HP);
+        Assert.Empty(Get<AudioSource>("PlayerDeathSound").played);
+        Assert.NotNull(Find("LevelCompleteDialog"));
+    }
+
+    [Fact]
     public void OnlyTheShotThatCompletesTheCountFiresTheLastBullet()
     {
         Level();
@@ -204,6 +218,19 @@ public class LevelTests : Play
             Assert.Equal(3, Pref("totalLevels"));
             Assert.Equal(LevelSelectionScript.RewardsCash[level - 1].ToString(), Text("RewardText"));
         }
+    }
+
+    [Fact]
+    public void WinningTheLastLevelUnlocksNothingMoreAndNextGoesOnFromLevel1()
+    {
+        PlayerPrefs.SetInt("totalLevels", 15);
+        PlayerPrefs.SetInt("CurLevel", 15);
+        Level("Level5");
+        PlayerPrefs.SetInt("TargetKilled", 2);
+        Do("wait 3.6", "click LevelCompleteDialog NextButtonClicked");
+        Assert.Equal((15, 1, "Level1"), (Pref("totalLevels"), Pref("CurLevel"), Application.loadedLevelName));
+        Load("LevelSelection");
+        Assert.Equal("15 / 15", Text("LevelNumberText"));
     }
 
     [Fact]

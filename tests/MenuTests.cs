@@ -123,6 +123,7 @@ public class MenuTests : Play
         Load("GunSelection");
         Do("click GunSelection RightButtonClicked", "click GunSelection BuyButtonClicked");
         Assert.NotNull(Find("BuyDialog"));
+        Assert.Equal((null, null), (Find("LeftButton"), Find("RightButton")));
         Do("click GunSelection NoButtonClickedBuyDialog");
         Assert.Equal((0, 6000), (Pref("Gun2Status"), Pref("UserCash")));
         Do("click GunSelection BuyButtonClicked", "click GunSelection YesButtonClickedBuyDialog");
@@ -138,6 +139,7 @@ public class MenuTests : Play
         Do("click GunSelection RightButtonClicked", "click GunSelection RightButtonClicked", "click GunSelection BuyButtonClicked");
         Assert.NotNull(Find("NotEnoughCashDialog"));
         Assert.Null(Find("BuyDialog"));
+        Assert.Equal((null, null), (Find("LeftButton"), Find("RightButton")));
         Do("click GunSelection OkButtonNotEnoughCash");
         Assert.Null(Find("NotEnoughCashDialog"));
         Assert.NotNull(Find("BuyButton"));

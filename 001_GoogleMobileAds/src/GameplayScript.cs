@@ -142,9 +142,9 @@ public class GameplayScript : MonoBehaviour {
         int CurLevel = PlayerPrefs.GetInt("CurLevel");
         int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
 
-        // Unlocks one more level only when the highest unlocked level is beaten; with totalLevels
-        // 3, winning level 3 gives 4, winning level 2 keeps 3.
-        if (CurLevel == totalLevels) { 
+        // Unlocks one more level only when the highest unlocked level is beaten and is not the
+        // last of the 15; with totalLevels 3, winning level 3 gives 4, winning level 2 keeps 3.
+        if (CurLevel == totalLevels && totalLevels < 15) { 
             totalLevels += 1;
             PlayerPrefs.SetInt("totalLevels", totalLevels);
         }
@@ -162,7 +162,10 @@ public class GameplayScript : MonoBehaviour {
 		// Delay between hits, e.g. 3 + 2 = 5 seconds.
 		yield return new WaitForSeconds(KillAfterAlert + BounusEnemyKillTime);
 
-		DoDamage ();
+		// A level that ended during the wait takes no more hits.
+		if (!isGameComplete) {
+			DoDamage ();
+		}
 	}
 
 	void DoDamage(){

@@ -121,18 +121,18 @@ public class GunSelectionScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The arrow buttons are recomputed every frame, which undoes any hiding done by
-		// HideLockedButtons while a dialog is open.
+		// The arrow buttons are recomputed every frame and stay hidden while a dialog is open, so
+		// the dialog acts on the rifle it was opened for.
 		if (currentGun == 1) {
 						leftButton.SetActive(false);
 				} else {
-						leftButton.SetActive(true);
+						leftButton.SetActive(!BuyDialog.active && !NotEnoughCashDialog.active);
 				}
 
 		if (currentGun == 4) {
 						rightButton.SetActive(false);
 				} else {
-						rightButton.SetActive(true);
+						rightButton.SetActive(!BuyDialog.active && !NotEnoughCashDialog.active);
 				}
 
 		if (Advertisement.IsReady ()) {

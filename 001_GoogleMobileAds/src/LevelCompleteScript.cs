@@ -29,6 +29,10 @@ public class LevelCompleteScript : MonoBehaviour {
 		GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
 		int curLvl = PlayerPrefs.GetInt ("CurLevel");
 		curLvl++;
+		// After the last of the fifteen levels, play goes on from level 1.
+		if (curLvl > 15) {
+			curLvl = 1;
+		}
 		// Fifteen levels share five scenes. Example: CurLevel 7 becomes 8, and 8 % 5 = 3, so the
 		// Level3 scene loads.
 		int leftLvl = curLvl % 5;
