@@ -83,6 +83,17 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void SingleFireShootsOncePerPress()
+    {
+        Level();
+        Get<Gun>("Rifle").GunOptions.OneFire = true;
+        Do("hold LeftControl", "wait 2");
+        Assert.Equal("4||10", Text("AmmoText"));
+        Do("release LeftControl", "key LeftControl", "wait 0.6");
+        Assert.Equal("3||10", Text("AmmoText"));
+    }
+
+    [Fact]
     public void FirstKillAlertsTheGuardsWhoHitThePlayerUntilGameOver()
     {
         Level();
@@ -282,10 +293,12 @@ public class LevelTests : Play
         Level();
         float woodX = Find("WoodTarget").transform.position.x, wagonZ = Find("Wagon").transform.position.z;
         Do("axis Mouse X -30");
-        Shoot(2);
+        Shoot();
+        Do("key LeftControl", "wait 0.3");
         Assert.NotEqual(woodX, Find("WoodTarget").transform.position.x);
         Assert.NotEqual(wagonZ, Find("Wagon").transform.position.z);
-        Assert.InRange(Engine.ActiveObjects.Count(g => g.name == "MetalDeath(Clone)"), 1, 25);
+        Assert.Single(Engine.ActiveObjects, g => g.name == "MetalDeath(Clone)");
+        Assert.Null(Find("MetalTarget"));
         Assert.True(Get<MeshRenderer>("Water").material.GetTextureOffset("_MainTex").y > 0);
         Do("wait 3.5");
         Assert.Null(Find("Tracer(Clone)"));

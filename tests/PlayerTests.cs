@@ -57,6 +57,8 @@ public class PlayerTests : Play
         Do("click Weapons GunChangeButtonClicked", "wait 1.1");
         Assert.NotNull(Find("Rifle"));
         Assert.Null(Find("Pistol"));
+        Do("click Weapons GunChangeButtonClicked", "click Weapons GunChangeButtonClicked", "wait 1.1", "key q", "wait 1.1");
+        Assert.Equal((true, false), (Find("Rifle") != null, Find("Pistol") != null));
         Load("GunSelection");
         float yaw = Find("Gun1").transform.eulerAngles.y;
         Do("wait 1");

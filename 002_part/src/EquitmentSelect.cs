@@ -29,10 +29,10 @@ public class EquitmentSelect : MonoBehaviour	{
 	}
 	public virtual IEnumerator Domom() {
 		yield return new WaitForSeconds(0.1f);
-		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 2 is written,
-		// e.g. 3 gives 1.
+		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 1 is written,
+		// e.g. 3 gives 2 (X3).
 		if((Before != 1)==(true)) {
-			((Gun)GetComponent(typeof(Gun))).GunOptions.RandomShoot = (Shootx.Spa)(Before - 2);
+			((Gun)GetComponent(typeof(Gun))).GunOptions.RandomShoot = (Shootx.Spa)(Before - 1);
 		}
 	}
 	private bool LockNow;

@@ -172,12 +172,13 @@ public class Gun : MonoBehaviour	{
 		}
 		if(((CharacterMotor)Objects.Fps.GetComponent(typeof(CharacterMotor))).grounded==(true)) {
 			if(!(Run.Runing==(true))) {
-				// Both branches start Shoot while firing is held; CanFire, cleared for FireTime,
-				// sets the fire rate.
+				// An automatic gun starts Shoot while firing is held, at the rate CanFire sets (cleared
+				// for FireTime); a single-fire gun takes up the press, so each shot needs a new one.
 				if((CanFire==(true)) && (GunOptions.Ammo>0==(true))) {
 					if((GunOptions.OneFire==(true))) {
 						if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {
 							StartCoroutine(Shoot());     
+							((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring = false;
 						}
 					}
 					else if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {					

@@ -13,9 +13,12 @@ bh -= Damage;
 
 public virtual void Update()
 {
-// Zero counts as dead; Death is spawned again on every frame this stays true.
+// Zero counts as dead; Death is spawned once and the dying object is removed.
 if(!(bh > 0))
+{
 Object.Instantiate(Death, transform.position, transform.rotation);
+Destroy(gameObject);
+}
 }
 
 }

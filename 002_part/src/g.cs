@@ -59,7 +59,8 @@ public class g : MonoBehaviour	{
 		Can = true;		
 	}
 	public virtual void GunChangeButtonClicked() {
-		if(((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true)) {
+		// Like the q key, waits for a running switch to finish.
+		if((Can==(true)) && (((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true))) {
 			StartCoroutine(ChangeGun());
 		}
 	}
