@@ -13,15 +13,15 @@ public class AimSpeed : MonoBehaviour	{
 	}
 	public virtual void Start () {
 		// Cached so the original sensitivity can be restored when aiming stops.
-		StartGet = ((SimpleSmoothMouseLook)GetComponent(typeof(SimpleSmoothMouseLook))).sensitivity;
+		StartGet = GetComponent<SimpleSmoothMouseLook>().sensitivity;
 	}
 	public virtual void Update () {
 		SpeedS = Speed;
 		// Aiming overrides both axes with the same value; otherwise the cached value returns.
-		if(CharacterMotor.isAim==(true)) {
-			((SimpleSmoothMouseLook)GetComponent(typeof(SimpleSmoothMouseLook))).sensitivity = new Vector2(Speed, Speed);
+		if(CharacterMotor.isAim) {
+			GetComponent<SimpleSmoothMouseLook>().sensitivity = new Vector2(Speed, Speed);
 		} else {
-			((SimpleSmoothMouseLook)GetComponent(typeof(SimpleSmoothMouseLook))).sensitivity = StartGet;
+			GetComponent<SimpleSmoothMouseLook>().sensitivity = StartGet;
 		}		
 	}
 	public virtual void Main() {

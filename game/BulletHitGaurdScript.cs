@@ -68,8 +68,8 @@ public class BulletHitGaurdScript : MonoBehaviour {
 		LastdabaCamera.GetComponent<Camera> ().enabled = true;
 		isDabaDetached = true;
 		LastBogie = LastDaba;
-		FindObjectOfType<TrainDetach> ().DoExplosion (LastDaba.transform.GetChild(0).transform.GetChild(0).transform);
-		LastDaba.transform.GetChild (0).transform.GetChild (1).transform.GetComponent<MeshRenderer> ().enabled = false;
+		FindObjectOfType<TrainDetach> ().DoExplosion (LastDaba.transform.GetChild(0).GetChild(0));
+		LastDaba.transform.GetChild (0).GetChild (1).GetComponent<MeshRenderer> ().enabled = false;
 	}
 
 	void ShowGameCompleted(){

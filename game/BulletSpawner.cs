@@ -15,9 +15,8 @@ public class BulletSpawner : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Spawns one physics bullet pushed forward with force, then clears the shared flag.
-		if(Doo==(true)) {
-			GameObject Bulletx;
-			Bulletx = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+		if(Doo) {
+			GameObject Bulletx = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
 			Bulletx.GetComponent<Rigidbody>().AddForce(transform.forward * force);
 			
 			Doo = false;

@@ -12,7 +12,7 @@ using UnityEngine;
 	void Awake() {
 		// Falls back to this object's own transform when none is assigned.
 		if (camTransform == null) {
-			camTransform = GetComponent(typeof(Transform)) as Transform;
+			camTransform = GetComponent<Transform>();
 		}
 	}
 

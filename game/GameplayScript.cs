@@ -194,7 +194,7 @@ public class GameplayScript : MonoBehaviour {
 		}
 
 		foreach (GameObject GaurdFlash in GaurdFlashes) {
-			GaurdFlash.transform.parent.transform.GetComponent<Animator>().enabled = true;
+			GaurdFlash.transform.parent.GetComponent<Animator>().enabled = true;
 		}
 
         StartCoroutine (KillPlayer ());

@@ -98,102 +98,102 @@ public class Gun : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Looks up the ammo text by tag each frame until one is found.
-		if(Objects.TextObj == null==(true)) {
+		if(Objects.TextObj == null) {
 			Objects.TextObj = GameObject.FindGameObjectWithTag("PlayerText");
 		}
-		if(GunOptions.Silinced==(true)) {
+		if(GunOptions.Silinced) {
 			Objects.Silincer.active = true;
 		} else {
 			Objects.Silincer.active = false;   
 		}
-		if(FireNow==(true)) {
+		if(FireNow) {
 			StartCoroutine(Shoot());
 			FireNow = false;
 		}
 		AimSpeed.Speed = GunOptions.AimSensitivity;
 		// Keeps the bullet spawn delay within the fire interval so each spawn fires before the
 		// next shot can start.
-		if((GunOptions.TimeOptions.FireBulletTime <= GunOptions.TimeOptions.FireTime)==(false)) {
+		if(!(GunOptions.TimeOptions.FireBulletTime <= GunOptions.TimeOptions.FireTime)) {
 			GunOptions.TimeOptions.FireBulletTime = GunOptions.TimeOptions.FireTime;	
 		}
-		if(Crouch.crouching==(true)) {
+		if(Crouch.crouching) {
 			GunOptions.AimOption.NormalPoz = new Vector3(0, -0.01f, 0);
 		} else {
 			GunOptions.AimOption.NormalPoz = new Vector3(0, 0, 0);
 		}
 		// Shows clip and reserve, e.g. "30||90".
-		if(Objects.TextObj != null==(true)) {
-			((UnityEngine.UI.Text)Objects.TextObj.GetComponent(typeof(UnityEngine.UI.Text))).text = ((((GunOptions.Ammo + "||") as string) + GunOptions.LeftAmmo) as string);
+		if(Objects.TextObj != null) {
+			Objects.TextObj.GetComponent<UnityEngine.UI.Text>().text = GunOptions.Ammo + "||" + GunOptions.LeftAmmo;
 		}
-		if(((CharacterMotor)Objects.Fps.GetComponent(typeof(CharacterMotor))).grounded==(true)) {
+		if(Objects.Fps.GetComponent<CharacterMotor>().grounded) {
 			// Running forces the field of view back to 60 degrees, plays the sway animation and
 			// lowers the gun.
-			if(CharacterMotor.isRun==(true)) {
+			if(CharacterMotor.isRun) {
 				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
-				if((GunOptions.RandomShoot==Shootx.Spa.X1)==(true)) {
+				if(GunOptions.RandomShoot==Shootx.Spa.X1) {
 				RandomShoot.Say = 0;
 			}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X2==(true)) {
+				else if(GunOptions.RandomShoot==Shootx.Spa.X2) {
 					RandomShoot.Say = 1;
 						}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X3==(true)) {
+				else if(GunOptions.RandomShoot==Shootx.Spa.X3) {
 					RandomShoot.Say = 2;
 						}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X0==(true)) {
+				else if(GunOptions.RandomShoot==Shootx.Spa.X0) {
 					RandomShoot.Say = -1;
 				}
 				CharacterMotor.isAim = false;
 				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
-			else if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isZooming==(true)) {
+			else if(FindObjectOfType<FiringAndZooming>().isZooming) {
 				CharacterMotor.isAim = true;				
 				Zoom.bg = (Mathf.Lerp(Zoom.bg, GunOptions.Zoom, (Time.deltaTime * GunOptions.AimOption.Speed)));            
 				RandomShoot.Say = -1;
 				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.AimPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
-			if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isZooming==(false)) {
+			if(!FindObjectOfType<FiringAndZooming>().isZooming) {
 				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
 					
-					if(GunOptions.RandomShoot==Shootx.Spa.X1==(true)) {
+					if(GunOptions.RandomShoot==Shootx.Spa.X1) {
 							RandomShoot.Say = 0;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X2==(true)) {
+					else if(GunOptions.RandomShoot==Shootx.Spa.X2) {
 							RandomShoot.Say = 1;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X3==(true)) {
+					else if(GunOptions.RandomShoot==Shootx.Spa.X3) {
 							RandomShoot.Say = 2;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X0==(true)) {
+					else if(GunOptions.RandomShoot==Shootx.Spa.X0) {
 							RandomShoot.Say = -1;
 					}
 					CharacterMotor.isAim = false;
 					transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
 		}
-		if(((CharacterMotor)Objects.Fps.GetComponent(typeof(CharacterMotor))).grounded==(true)) {
-			if(!(Run.Runing==(true))) {
+		if(Objects.Fps.GetComponent<CharacterMotor>().grounded) {
+			if(!Run.Runing) {
 				// An automatic gun starts Shoot while firing is held, at the rate CanFire sets (cleared
 				// for FireTime); a single-fire gun takes up the press, so each shot needs a new one.
-				if((CanFire==(true)) && (GunOptions.Ammo>0==(true))) {
-					if((GunOptions.OneFire==(true))) {
-						if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {
+				if(CanFire && (GunOptions.Ammo>0)) {
+					if(GunOptions.OneFire) {
+						if(FindObjectOfType<FiringAndZooming>().isFiring) {
 							StartCoroutine(Shoot());     
-							((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring = false;
+							FindObjectOfType<FiringAndZooming>().isFiring = false;
 						}
 					}
-					else if(((FiringAndZooming)FindObjectOfType(typeof(FiringAndZooming))).isFiring==(true)) {					
+					else if(FindObjectOfType<FiringAndZooming>().isFiring) {					
 						StartCoroutine(Shoot());     
 					}
 				}
 			}
 		}
 		// An empty clip reloads automatically while reserve ammo remains.
-		if(((GunOptions.Ammo==0) && ((GunOptions.LeftAmmo>0) && (CanReload==(true))))) {
+		if(((GunOptions.Ammo==0) && ((GunOptions.LeftAmmo>0) && CanReload))) {
 			StartCoroutine(Reload2());
 		}
-		if(Input.GetKeyDown("r")==(true)) {
+		if(Input.GetKeyDown("r")) {
 			// Manual reload only when reserve exists and the clip is not full.
-			if((CanReload==(true)) && ((GunOptions.LeftAmmo>0) && (GunOptions.Ammo != GunOptions.ClipAmmo))) {
+			if(CanReload && ((GunOptions.LeftAmmo>0) && (GunOptions.Ammo != GunOptions.ClipAmmo))) {
 				StartCoroutine(Reload());
 			}
 		}
@@ -205,7 +205,7 @@ public class Gun : MonoBehaviour	{
 		CanFire = false;
 		ShootGunBullet.Doo = true;
 		Recoil.Doo = true;
-		if(!(GunOptions.Silinced==(true))) {
+		if(!GunOptions.Silinced) {
 			MuzzleFlashRot.Fire = true;
 			GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.FireSound, 0.7f);
 		} else {
@@ -214,7 +214,7 @@ public class Gun : MonoBehaviour	{
 		Recoil.Damage = GunOptions.Recoil;
 		float OlDamage;
 		// A silencer halves damage, e.g. 40 becomes 20.
-		if(GunOptions.Silinced==(true)) {
+		if(GunOptions.Silinced) {
 			OlDamage = GunOptions.Damage / 2;
 		} else {
 			OlDamage = GunOptions.Damage;
@@ -246,11 +246,9 @@ public class Gun : MonoBehaviour	{
 		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
 		// Fills the clip from reserve, e.g. clip 30, ammo 10, reserve 15: need 20, so ammo becomes
 		// 25 and reserve 0; with reserve 50, ammo becomes 30 and reserve 30.
-		int Fark;
-		Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
-		int Farx;
-		Farx = GunOptions.LeftAmmo - Fark;
-		if(Farx >= 0==(true)) {
+		int Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Farx = GunOptions.LeftAmmo - Fark;
+		if(Farx >= 0) {
 			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
 			GunOptions.Ammo = GunOptions.Ammo + Fark;
 		}
@@ -272,11 +270,9 @@ public class Gun : MonoBehaviour	{
 		GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.ReloadSound, 0.7f);
 		GetComponent<Animation>().Play("Reload");
 		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
-		int Fark;
-		Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
-		int Farx;
-		Farx = GunOptions.LeftAmmo - Fark;
-		if(Farx >= 0==(true)) {
+		int Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Farx = GunOptions.LeftAmmo - Fark;
+		if(Farx >= 0) {
 			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
 			GunOptions.Ammo = GunOptions.Ammo + Fark;
 		}

@@ -347,7 +347,7 @@ public class GunSelectionScript : MonoBehaviour {
 
 	void ShowAd ()
 	{
-		((GoogleMobileAdsDemoScript)FindObjectOfType (typeof(GoogleMobileAdsDemoScript))).ShowInterstitial();
+		FindObjectOfType<GoogleMobileAdsDemoScript>().ShowInterstitial();
 	}
 
 	public void loadGamaplay ()

@@ -14,15 +14,15 @@ public class Hitted : MonoBehaviour	{
 	public virtual void Update () {
 		transform.localScale = new Vector3(Sam, Sam, Sam);
 		// Shrinks 0.0002 per frame, so a full marker vanishes in about five frames.
-		if(Can==(true) && (St==(true))) {
+		if(Can && St) {
 			Sam -= 0.0002f;
 		}
-	   	if(!(Sam >= 0==(true))) {
+	   	if(!(Sam >= 0)) {
 			Sam = 0;
 			St = false;		
 		}
 		// A new hit cancels pending Cm calls so shrinking waits until the marker has been shown.
-		if((Doo==(true))) {
+		if(Doo) {
 			CancelInvoke();
 			Can = false;
 			StartCoroutine(Corr());
@@ -44,7 +44,7 @@ public class Hitted : MonoBehaviour	{
 		// Marker appears 0.1 s after the hit and starts shrinking 0.6 s later.
 		Sam = 0.0008558895f;   
 		yield return new WaitForSeconds(0.6f);
-		if(!(Sam <= 0==(true))) {
+		if(!(Sam <= 0)) {
 					St = true;   
 		}
 	}

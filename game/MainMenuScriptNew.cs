@@ -78,7 +78,7 @@ public class MainMenuScriptNew : MonoBehaviour {
 		if (Advertisement.IsReady ()) {
 						Advertisement.Show ();
 				} else {
-						((GoogleMobileAdsDemoScript)FindObjectOfType (typeof(GoogleMobileAdsDemoScript))).ShowInterstitial();
+						FindObjectOfType<GoogleMobileAdsDemoScript>().ShowInterstitial();
 				}
 		MainMenuButtons.SetActive (false);
 		ExitDialog.SetActive (true);

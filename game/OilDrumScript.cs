@@ -21,7 +21,7 @@ public class OilDrumScript : MonoBehaviour {
 	/// </summary>
 	public void DoExplosion ()
 	{
-		Instantiate (explosionPrefab, transform.GetChild(0).transform.position, transform.GetChild(0).transform.rotation);
+		Instantiate (explosionPrefab, transform.GetChild(0).position, transform.GetChild(0).rotation);
 		OilDrumCamera.GetComponent<Camera> ().enabled = true;
 		BulletCamera.GetComponent<Camera> ().enabled = false;
 		GetComponent<MeshRenderer> ().enabled = false;

@@ -24,7 +24,7 @@ public class PauseMenuScript : MonoBehaviour {
 		if (Advertisement.IsReady ()) {
 						Advertisement.Show ();
 				} else {
-						((GoogleMobileAdsDemoScript)FindObjectOfType (typeof(GoogleMobileAdsDemoScript))).ShowInterstitial();
+						FindObjectOfType<GoogleMobileAdsDemoScript>().ShowInterstitial();
 				}
 		ShowPauseDialog ();
 	}

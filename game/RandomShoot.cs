@@ -9,16 +9,16 @@ public class RandomShoot : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Values outside -1 to 2 leave the current animation playing.
-		if(Say==-1==(true)) {
+		if(Say==-1) {
 			GetComponent<Animation>().Play("Idle");
 		}
-		else if(Say==0==(true)) {
+		else if(Say==0) {
 			GetComponent<Animation>().Play("Ran");
 		}
-		else if(Say==1==(true)) {
+		else if(Say==1) {
 			GetComponent<Animation>().Play("Ran1");
 		}
-		else if(Say==2==(true)) {
+		else if(Say==2) {
 			GetComponent<Animation>().Play("Ran2");
 		}
 	}

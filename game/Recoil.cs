@@ -19,7 +19,7 @@ public class Recoil : MonoBehaviour	{
 			angles.x = Pos;
 			transform.eulerAngles = angles;
 		}
-		if(Doo==(true)) 
+		if(Doo) 
 		{
 		  // Each shot resets recovery to the slow speed; Aman raises it to 50 after 0.2 s.
 		  Speed = 5;
@@ -29,13 +29,13 @@ public class Recoil : MonoBehaviour	{
 		}
 		
 		// Pos never rests above zero.
-		if(!(Pos <= 0==(true)))
+		if(!(Pos <= 0))
 		{
 			Pos = 0;
 		}
-		if(!(Doo==(true)))
+		if(!Doo)
 		{
-            if(!(Pos >= 0==(true)))
+            if(!(Pos >= 0))
     		{
     			// Recovers at Damage times Speed degrees per second, e.g. Damage 2 at speed 5
     			// gives 10 degrees per second.

@@ -9,7 +9,7 @@ public class ScopeZoom : MonoBehaviour	{
 	public virtual void Update () {
 		// Copies the shared zoom value into this camera's field of view each frame.
 		Show = Zoomx;
-		((Camera)gameObject.GetComponent(typeof(Camera))).fieldOfView = Show;
+		gameObject.GetComponent<Camera>().fieldOfView = Show;
 	}
 	public virtual void Main() {
 	}

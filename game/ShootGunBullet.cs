@@ -27,85 +27,83 @@ public class ShootGunBullet : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Each shot is handled once: tracer, raycast from this transform, then the flag clears.
-		if(Doo==(true)) {
+		if(Doo) {
 			Ram ();
-			Vector3 forward;
-			forward = transform.TransformDirection(Vector3.forward);
 			if(Physics.Raycast(transform.position, transform.forward, out hit)) {
 				Quaternion normal;
 				normal = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 				// Untagged and Concrete surfaces both use the rock effect.
-				if((((Collider)hit.collider)).gameObject.tag == "Untagged"==(true)) {
+				if(hit.collider.gameObject.tag == "Untagged") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Rock, hit.point, normal);
 					// Effects are parented to the hit object so they move with it.
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				if((((Collider)hit.collider)).gameObject.tag == "Concrete"==(true)) {
+				if(hit.collider.gameObject.tag == "Concrete") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Rock, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "Metal"==(true)) {
+				else if(hit.collider.gameObject.tag == "Metal") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Metal, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;
-					((LastBulletEffect)FindObjectOfType(typeof(LastBulletEffect))).FireLastBullet(hit.transform.FindChild("Pivot"));
+					PW.transform.parent = hit.collider.gameObject.transform;
+					FindObjectOfType<LastBulletEffect>().FireLastBullet(hit.transform.FindChild("Pivot"));
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "TrainJoint"==(true)) {
+				else if(hit.collider.gameObject.tag == "TrainJoint") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Metal, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;
-					((LastBulletEffect)FindObjectOfType(typeof(LastBulletEffect))).FireLastBulletAtJoint(hit.transform.FindChild("Pivot"));
+					PW.transform.parent = hit.collider.gameObject.transform;
+					FindObjectOfType<LastBulletEffect>().FireLastBulletAtJoint(hit.transform.FindChild("Pivot"));
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "Water"==(true)) {
+				else if(hit.collider.gameObject.tag == "Water") {
 					GameObject PW;
 					// Water splashes keep world orientation instead of facing the surface normal.
 					PW = (GameObject)Instantiate(Particles.Water, hit.point, Quaternion.identity);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "Dirt"==(true)) {
+				else if(hit.collider.gameObject.tag == "Dirt") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Dirt, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "Wood"==(true)) {
+				else if(hit.collider.gameObject.tag == "Wood") {
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Wood, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "Player"==(true)) {
+				else if(hit.collider.gameObject.tag == "Player") {
 					int Kill;
 					Kill = PlayerPrefs.GetInt("TargetKilled");
 					int Total;
 					Total = PlayerPrefs.GetInt ("TotalTargets");
 					// When this hit would complete the target count, e.g. 4 killed of 5, the
 					// final-shot effect plays instead of damage.
-					if((Kill + 1 != Total==(true))) {
-						((Collider)hit.collider).gameObject.SendMessage("ApplyDamage", Damage);
+					if(Kill + 1 != Total) {
+						hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 					}
 					else{
-						((LastBulletEffect)FindObjectOfType(typeof(LastBulletEffect))).FireLastBullet(hit.transform.FindChild("GaurdPivot"));
+						FindObjectOfType<LastBulletEffect>().FireLastBullet(hit.transform.FindChild("GaurdPivot"));
 					}
 					// Player and target hits show the hit marker.
 					Hitted.Doo = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Blood, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "TargetWood"==(true)) {
-					((Collider)hit.collider).gameObject.SendMessage("ApplyDamage", Damage);
+				else if(hit.collider.gameObject.tag == "TargetWood") {
+					hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 					Hitted.Doo = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Wood, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
-				else if((((Collider)hit.collider)).gameObject.tag == "TargetMetal"==(true)) {
-					((Collider)hit.collider).gameObject.SendMessage("ApplyDamage", Damage);
+				else if(hit.collider.gameObject.tag == "TargetMetal") {
+					hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
 					Hitted.Doo = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Metal, hit.point, normal);
-					PW.transform.parent = ((Collider)hit.collider).gameObject.transform;	
+					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
 			}
 			Doo = false;

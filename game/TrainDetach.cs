@@ -14,6 +14,6 @@ public class TrainDetach : MonoBehaviour {
 	public void DoExplosion (Transform target)
 	{
 		// Spawns the effect at the target's pose and leaves the target itself alone.
-		Instantiate (explosionPrefab, target.transform.position, target.transform.rotation);
+		Instantiate (explosionPrefab, target.position, target.rotation);
 	}
 }

@@ -11,8 +11,7 @@ if(transform.GetComponent<Camera>().enabled == true)
 {
 Camera.main.fieldOfView = bg;
 
-var cam = GameObject.Find("FakeCamera").GetComponent<Camera>();
-cam.GetComponent<Camera>().fieldOfView = bg;
+GameObject.Find("FakeCamera").GetComponent<Camera>().fieldOfView = bg;
 }
 }
 

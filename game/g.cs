@@ -21,15 +21,15 @@ public class g : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Keeps both indexes within the last valid slot.
-		if(FirtsGun>Guns.Length - 1==(true)) {
+		if(FirtsGun>Guns.Length - 1) {
 			FirtsGun = (Guns.Length - 1);
 		}
-		if(SecondaryGun>Guns.Length - 1==(true)) {
+		if(SecondaryGun>Guns.Length - 1) {
 			SecondaryGun = (Guns.Length - 1);
 		}		
 		// Can blocks a second switch while one is running; the current gun must also allow
 		// changing.
-		if((Can==(true)) && ((Input.GetKeyDown("q")==(true)) && (((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true)))) {			
+		if(Can && Input.GetKeyDown("q") && CurrentGun.GetComponent<Gun>().CanChangeGun) {			
 			StartCoroutine(ChangeGun());
 		}		
 	}
@@ -38,10 +38,10 @@ public class g : MonoBehaviour	{
 		Can = false;
 		Anim.GetComponent<Animation>().Play("TakeIn");
 		CurrentGun.GetComponent<Animation>().Play("TakeOut");
-		((Gun)CurrentGun.GetComponent(typeof(Gun))).CanFire = false;	
+		CurrentGun.GetComponent<Gun>().CanFire = false;	
 			
 		yield return new WaitForSeconds(0.5f);
-		((Gun)NextGun.GetComponent(typeof(Gun))).CanFire = false;	
+		NextGun.GetComponent<Gun>().CanFire = false;	
 		Anim.GetComponent<Animation>().Play("TakeOut");
 		
 		CurrentGun.active = false;
@@ -55,12 +55,12 @@ public class g : MonoBehaviour	{
 		Save = CurrentGun;
 		CurrentGun = NextGun;
 		NextGun = Save;		
-		((Gun)CurrentGun.GetComponent(typeof(Gun))).CanFire = true;
+		CurrentGun.GetComponent<Gun>().CanFire = true;
 		Can = true;		
 	}
 	public virtual void GunChangeButtonClicked() {
 		// Like the q key, waits for a running switch to finish.
-		if((Can==(true)) && (((Gun)CurrentGun.GetComponent(typeof(Gun))).CanChangeGun==(true))) {
+		if(Can && CurrentGun.GetComponent<Gun>().CanChangeGun) {
 			StartCoroutine(ChangeGun());
 		}
 	}

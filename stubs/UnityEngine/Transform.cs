@@ -50,7 +50,6 @@ namespace UnityEngine
         public Transform FindChild(string name) => children.Find(c => c.name == name);
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
         internal override Component CopyTo(GameObject owner)
         {
