@@ -208,8 +208,8 @@ public static class Scenes
         fps.AddComponent<Crouch>().mainCamera = crouchCam;
         var steps = fps.AddComponent<SoundMove>();
         steps.Fps = fps;
-        (steps.MetalSounds, steps.DirtSounds, steps.RockSounds) = (Clips<Met>("Metal"), Clips<Dir>("Dirt"), Clips<Roc>("Rock"));
-        (steps.WoodSounds, steps.WaterSounds) = (Clips<Woo>("Wood"), Clips<Wat>("Water"));
+        (steps.MetalSounds, steps.DirtSounds, steps.RockSounds) = (Clips<MetalSoundSet>("Metal"), Clips<DirtSoundSet>("Dirt"), Clips<RockSoundSet>("Rock"));
+        (steps.WoodSounds, steps.WaterSounds) = (Clips<WoodSoundSet>("Wood"), Clips<WaterSoundSet>("Water"));
         var runCam = Make("RunCam", crouchCam);
         runCam.AddComponent<Animation>();
         runCam.AddComponent<Run>().Fps = fps;
@@ -239,7 +239,7 @@ public static class Scenes
         scope.AddComponent<Camera>();
         scope.AddComponent<ScopeZoom>();
 
-        // The weapons: a rifle whose body follows the selected rifle, and a second gun for g.
+        // The weapons: a rifle whose body follows the selected rifle, and a second gun for GunChanger.
         var weapons = Make("Weapons", cam);
         weapons.AddComponent<Animation>();
         objective.Gun = weapons;
@@ -262,7 +262,7 @@ public static class Scenes
         equipment.Sights = new[] { redDot, hologram };
         rifle.gameObject.AddComponent<SightAimInformation>().Gun = rifle.gameObject;
         var pistol = Weapon("Pistol", weapons, fps, weapons, false);
-        var switcher = weapons.AddComponent<g>();
+        var switcher = weapons.AddComponent<GunChanger>();
         (switcher.Guns, switcher.Anim, switcher.FirtsGun, switcher.SecondaryGun) = (new[] { rifle.gameObject, pistol.gameObject }, weapons, 0, 1);
 
         // The last bullet, which flies from the player to the last target.

@@ -5,8 +5,8 @@ using System.Collections;
 public class EquitmentSelect : MonoBehaviour	{
 	public GameObject[] Sights;
 	public int AimSelect;
-	public Mem Mode;
-	public enum Mem
+	public LaserMode Mode;
+	public enum LaserMode
 	{
 		None, //0
 		LazerRed, //1
@@ -17,7 +17,7 @@ public class EquitmentSelect : MonoBehaviour	{
 	private int Before;
 	private int Lock;
 	public EquitmentSelect() {
-		Mode = Mem.LazerRed;
+		Mode = LaserMode.LazerRed;
 		Lock = 0;
 		LockNow = true;
 		Change = false;
@@ -32,7 +32,7 @@ public class EquitmentSelect : MonoBehaviour	{
 		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 1 is written,
 		// e.g. 3 gives 2 (X3).
 		if(Before != 1) {
-			GetComponent<Gun>().GunOptions.RandomShoot = (Shootx.Spa)(Before - 1);
+			GetComponent<Gun>().GunOptions.RandomShoot = (ShootOptions.RandomShootMode)(Before - 1);
 		}
 	}
 	private bool LockNow;

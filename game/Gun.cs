@@ -2,17 +2,17 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class Obj	{
+public class GunObjects	{
 	public GameObject TextObj;
 	public GameObject FireObj;
 	public GameObject ReloadObj;
 	public GameObject Fps;
 	public GameObject Silincer;
-	public Obj  () {
+	public GunObjects  () {
 	}
 }
 [System.Serializable]
-public class Shootx	{
+public class ShootOptions	{
 	public int Ammo;
 	public int LeftAmmo;
 	public int ClipAmmo;
@@ -24,37 +24,37 @@ public class Shootx	{
 	public float Recoil;
 	public float AimSensitivity;
 	public bool Silinced;
-	public Spa RandomShoot;
+	public RandomShootMode RandomShoot;
 	[System.Serializable]
-	public enum Spa
+	public enum RandomShootMode
 	{
 		X0 = 123, //123
 		X1 = 0, //0
 		X2 = 1, //1
 		X3 = 2, //2
 	}
-	public Tim TimeOptions;
+	public Timings TimeOptions;
 	[System.Serializable]
-	public class Tim	{
+	public class Timings	{
 		public float ReloadTime;
 		public float FireTime;
 		public float TakesTime;
 		public float FireBulletTime;
-		public Tim() {
+		public Timings() {
 			ReloadTime = 1;
 			FireTime = 0.5f;
 			TakesTime = 0.5f;
 		}
 	}
 	[System.Serializable]
-	public class Ses	{
+	public class SoundClips	{
 		public AudioClip ReloadSound;
 		public AudioClip FireSound;
 		public AudioClip FireSilincerSound;
-		public Ses() {
+		public SoundClips() {
 		}
 	}
-	public Ses Sounds;
+	public SoundClips Sounds;
 	public Aim AimOption;
 	[System.Serializable]
 	public class Aim	{
@@ -65,27 +65,27 @@ public class Shootx	{
 			Speed = 3;
 		}
 	}
-	public Shootx() {
+	public ShootOptions() {
 		SpecialFireName = "Fire";
 		SpecialReloadName = "Reload";
 		AimSensitivity = 2;
-		RandomShoot = Shootx.Spa.X1;
-		TimeOptions = new Shootx.Tim();
-		Sounds = new Shootx.Ses();
-		AimOption = new Shootx.Aim();
+		RandomShoot = ShootOptions.RandomShootMode.X1;
+		TimeOptions = new ShootOptions.Timings();
+		Sounds = new ShootOptions.SoundClips();
+		AimOption = new ShootOptions.Aim();
 	}
 }
 [System.Serializable]
 public class Gun : MonoBehaviour	{
 	public bool FireNow;
 	public bool CanChangeGun;
-	public Obj Objects;
-	public Shootx GunOptions;
+	public GunObjects Objects;
+	public ShootOptions GunOptions;
 	public bool CanFire;
 	public bool CanReload;
 	public Gun() {
-		Objects = new Obj();
-		GunOptions = new Shootx();
+		Objects = new GunObjects();
+		GunOptions = new ShootOptions();
 	}
 	/// <summary>
 	/// Firing, reloading and switching stay locked until the draw time TakesTime has passed.
@@ -130,16 +130,16 @@ public class Gun : MonoBehaviour	{
 			// lowers the gun.
 			if(CharacterMotor.isRun) {
 				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
-				if(GunOptions.RandomShoot==Shootx.Spa.X1) {
+				if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X1) {
 				RandomShoot.Say = 0;
 			}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X2) {
+				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X2) {
 					RandomShoot.Say = 1;
 						}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X3) {
+				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X3) {
 					RandomShoot.Say = 2;
 						}
-				else if(GunOptions.RandomShoot==Shootx.Spa.X0) {
+				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X0) {
 					RandomShoot.Say = -1;
 				}
 				CharacterMotor.isAim = false;
@@ -154,16 +154,16 @@ public class Gun : MonoBehaviour	{
 			if(!FindObjectOfType<FiringAndZooming>().isZooming) {
 				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
 					
-					if(GunOptions.RandomShoot==Shootx.Spa.X1) {
+					if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X1) {
 							RandomShoot.Say = 0;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X2) {
+					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X2) {
 							RandomShoot.Say = 1;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X3) {
+					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X3) {
 							RandomShoot.Say = 2;
 						}
-					else if(GunOptions.RandomShoot==Shootx.Spa.X0) {
+					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X0) {
 							RandomShoot.Say = -1;
 					}
 					CharacterMotor.isAim = false;

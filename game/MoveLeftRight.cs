@@ -6,7 +6,7 @@ public class MoveLeftRight : MonoBehaviour
 	public GameObject Tar2;
 	public float ScaleX;
 	public float Speed;
-	public Mom TargetMoveSelect=Mom.Tam1;
+	public TargetMove TargetMoveSelect=TargetMove.Tam1;
 	
 	public virtual void Start () 
 	{
@@ -19,14 +19,14 @@ public class MoveLeftRight : MonoBehaviour
  
 		ScaleX = transform.localScale.x / 2;
 		// The integer Range gives 1 or 2, which matches Tam1 and Tam2.
-		TargetMoveSelect = (Mom)Random.Range(1, 3);
+		TargetMoveSelect = (TargetMove)Random.Range(1, 3);
 	}
 	
 	public virtual void Update () 
 	{
 		ScaleX = transform.localScale.x / 2;
  
-		if(TargetMoveSelect == Mom.Tam1)
+		if(TargetMoveSelect == TargetMove.Tam1)
 		{
 		// Lerp by deltaTime times Speed eases in, slowing as the edge offset by half the width
 		// gets near.
@@ -36,7 +36,7 @@ public class MoveLeftRight : MonoBehaviour
  		transform.position = position;
 		}
 		else
-		if(TargetMoveSelect == Mom.Tam2)
+		if(TargetMoveSelect == TargetMove.Tam2)
 		{
 		var tan = Mathf.Lerp(transform.position.x, Tar2.transform.position.x - ScaleX, Time.deltaTime * Speed); 
 		Vector3 position = transform.position;
@@ -46,10 +46,10 @@ public class MoveLeftRight : MonoBehaviour
 		
 		// The 0.2 margin reverses direction before the slowing lerp would stall short of the edge.
 		if(!(transform.position.x > Tar1.transform.position.x + ScaleX + 0.2f))
-		TargetMoveSelect = Mom.Tam2;
+		TargetMoveSelect = TargetMove.Tam2;
 		
 		if(!(transform.position.x < Tar2.transform.position.x - ScaleX - 0.2f))
-		TargetMoveSelect = Mom.Tam1;
+		TargetMoveSelect = TargetMove.Tam1;
 		
 	}
 }
@@ -57,7 +57,7 @@ public class MoveLeftRight : MonoBehaviour
 /// <summary>
 /// Values start at 1 to match Random.Range(1, 3) in Start.
 /// </summary>
-public enum Mom
+public enum TargetMove
 {
 Tam1=1,
 Tam2= 2,

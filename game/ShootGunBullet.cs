@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Objb	{
+public class HitParticles	{
 	public GameObject Wood;
 	public GameObject Metal;
 	public GameObject Water;
@@ -9,7 +9,7 @@ public class Objb	{
 	public GameObject Rock;
 	public GameObject Blood;
 	public GameObject Ray;
-	public Objb() {
+	public HitParticles() {
 	}
 }
 [System.Serializable]
@@ -18,10 +18,10 @@ public class ShootGunBullet : MonoBehaviour	{
 	public static float Damage = 0;
 	public RaycastHit hit;
 	public float RayForce;
-	public Objb Particles;
+	public HitParticles Particles;
 	public ShootGunBullet() {
 		RayForce = 10000;
-		Particles = new Objb();
+		Particles = new HitParticles();
 	}
 	static ShootGunBullet() {
 	}

@@ -15,11 +15,11 @@ public float Speed;
 public int Sayi;
 public GameObject Fps;
 
-public Met MetalSounds = new Met();
-public Dir DirtSounds = new Dir();
-public Roc RockSounds = new Roc();
-public Woo WoodSounds = new Woo();
-public Wat WaterSounds = new Wat();
+public MetalSoundSet MetalSounds = new MetalSoundSet();
+public DirtSoundSet DirtSounds = new DirtSoundSet();
+public RockSoundSet RockSounds = new RockSoundSet();
+public WoodSoundSet WoodSounds = new WoodSoundSet();
+public WaterSoundSet WaterSounds = new WaterSoundSet();
 
 public RaycastHit hit;
 public bool Can = true;

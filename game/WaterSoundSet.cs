@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Wat {
+public class WaterSoundSet {
 
  public AudioClip MoveSound1;
  public AudioClip MoveSound2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Woo {
+public class DirtSoundSet {
 
  public AudioClip MoveSound1;
  public AudioClip MoveSound2;

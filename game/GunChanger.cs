@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class g : MonoBehaviour	{
+public class GunChanger : MonoBehaviour	{
 	public GameObject CurrentGun;
 	public GameObject NextGun;
 	public bool Can;
@@ -10,7 +10,7 @@ public class g : MonoBehaviour	{
 	public GameObject[] Guns;
 	public int FirtsGun;
 	public int SecondaryGun;
-	public g() {
+	public GunChanger() {
 		Can = true;
 	}
 	public virtual void Start () {

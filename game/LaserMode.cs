@@ -1,7 +1,7 @@
-public enum Mem
+public enum LaserMode
 {
 /// <summary>
-/// None is 0, so a default Mem value is None.
+/// None is 0, so a default LaserMode value is None.
 /// </summary>
 None = 0,
 LazerRed = 1,

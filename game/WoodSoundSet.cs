@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Roc {
+public class WoodSoundSet {
 
  public AudioClip MoveSound1;
  public AudioClip MoveSound2;

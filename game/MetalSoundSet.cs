@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Met {
+public class MetalSoundSet {
 
  public AudioClip MoveSound1;
  public AudioClip MoveSound2;

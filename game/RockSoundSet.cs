@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Dir {
+public class RockSoundSet {
 
  public AudioClip MoveSound1;
  public AudioClip MoveSound2;
