@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class BulletSpawner : MonoBehaviour	{
 	/// <summary>
-	/// Set by Gun.Spa; the first spawner to see it consumes it.
+	/// Set by Gun.SpawnBullet; the first spawner to see it consumes it.
 	/// </summary>
-	public static bool Doo = false;
+	public static bool SpawnNow = false;
 	public float force;
 	public GameObject Bullet;
 	public BulletSpawner() {
@@ -15,11 +15,11 @@ public class BulletSpawner : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Spawns one physics bullet pushed forward with force, then clears the shared flag.
-		if(Doo) {
+		if(SpawnNow) {
 			GameObject Bulletx = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
 			Bulletx.GetComponent<Rigidbody>().AddForce(transform.forward * force);
 			
-			Doo = false;
+			SpawnNow = false;
 		}
 	}
 	public virtual void Main() {

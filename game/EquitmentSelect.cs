@@ -27,7 +27,7 @@ public class EquitmentSelect : MonoBehaviour	{
 		Before = ((int)GetComponent<Gun>().GunOptions.RandomShoot+1);
 		Sights[AimSelect].active = true;
 	}
-	public virtual IEnumerator Domom() {
+	public virtual IEnumerator RestoreRandomShoot() {
 		yield return new WaitForSeconds(0.1f);
 		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 1 is written,
 		// e.g. 3 gives 2 (X3).

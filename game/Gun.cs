@@ -129,49 +129,49 @@ public class Gun : MonoBehaviour	{
 			// Running forces the field of view back to 60 degrees, plays the sway animation and
 			// lowers the gun.
 			if(CharacterMotor.isRun) {
-				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
+				Zoom.FieldOfView = (Mathf.Lerp(Zoom.FieldOfView, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
 				if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X1) {
-				RandomShoot.Say = 0;
+				RandomShoot.Mode = 0;
 			}
 				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X2) {
-					RandomShoot.Say = 1;
+					RandomShoot.Mode = 1;
 						}
 				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X3) {
-					RandomShoot.Say = 2;
+					RandomShoot.Mode = 2;
 						}
 				else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X0) {
-					RandomShoot.Say = -1;
+					RandomShoot.Mode = -1;
 				}
 				CharacterMotor.isAim = false;
 				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
 			else if(FindObjectOfType<FiringAndZooming>().isZooming) {
 				CharacterMotor.isAim = true;				
-				Zoom.bg = (Mathf.Lerp(Zoom.bg, GunOptions.Zoom, (Time.deltaTime * GunOptions.AimOption.Speed)));            
-				RandomShoot.Say = -1;
+				Zoom.FieldOfView = (Mathf.Lerp(Zoom.FieldOfView, GunOptions.Zoom, (Time.deltaTime * GunOptions.AimOption.Speed)));            
+				RandomShoot.Mode = -1;
 				transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.AimPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
 			if(!FindObjectOfType<FiringAndZooming>().isZooming) {
-				Zoom.bg = (Mathf.Lerp(Zoom.bg, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
+				Zoom.FieldOfView = (Mathf.Lerp(Zoom.FieldOfView, 60.0F, (Time.deltaTime * GunOptions.AimOption.Speed)));
 					
 					if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X1) {
-							RandomShoot.Say = 0;
+							RandomShoot.Mode = 0;
 						}
 					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X2) {
-							RandomShoot.Say = 1;
+							RandomShoot.Mode = 1;
 						}
 					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X3) {
-							RandomShoot.Say = 2;
+							RandomShoot.Mode = 2;
 						}
 					else if(GunOptions.RandomShoot==ShootOptions.RandomShootMode.X0) {
-							RandomShoot.Say = -1;
+							RandomShoot.Mode = -1;
 					}
 					CharacterMotor.isAim = false;
 					transform.localPosition = (Vector3.Lerp(transform.localPosition, GunOptions.AimOption.NormalPoz, (GunOptions.AimOption.Speed * Time.deltaTime)));  
 			}
 		}
 		if(Objects.Fps.GetComponent<CharacterMotor>().grounded) {
-			if(!Run.Runing) {
+			if(!Run.Running) {
 				// An automatic gun starts Shoot while firing is held, at the rate CanFire sets (cleared
 				// for FireTime); a single-fire gun takes up the press, so each shot needs a new one.
 				if(CanFire && (GunOptions.Ammo>0)) {
@@ -203,8 +203,8 @@ public class Gun : MonoBehaviour	{
 		CanChangeGun = false;
 		CanReload = false;
 		CanFire = false;
-		ShootGunBullet.Doo = true;
-		Recoil.Doo = true;
+		ShootGunBullet.ShootNow = true;
+		Recoil.KickNow = true;
 		if(!GunOptions.Silinced) {
 			MuzzleFlashRot.Fire = true;
 			GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.FireSound, 0.7f);
@@ -221,7 +221,7 @@ public class Gun : MonoBehaviour	{
 		}
 		ShootGunBullet.Damage = OlDamage;
 		// The physical bullet spawns after FireBulletTime, while the hit raycast runs at once.
-		Invoke("Spa", GunOptions.TimeOptions.FireBulletTime);
+		Invoke("SpawnBullet", GunOptions.TimeOptions.FireBulletTime);
 		// Rewinding first lets rapid shots restart the animation from the beginning.
 		Objects.FireObj.GetComponent<Animation>().Rewind(GunOptions.SpecialFireName);
 		Objects.FireObj.GetComponent<Animation>().Play(GunOptions.SpecialFireName);				
@@ -233,8 +233,8 @@ public class Gun : MonoBehaviour	{
 		CanReload = true;	
 		CanChangeGun = true;
 	}
-	public virtual void Spa() {
-		BulletSpawner.Doo = true;
+	public virtual void SpawnBullet() {
+		BulletSpawner.SpawnNow = true;
 	}
 	public virtual IEnumerator Reload() {
 		CanFire = false;

@@ -67,7 +67,7 @@ public class GunSelectionScript : MonoBehaviour {
 		}
 
 		Time.timeScale = 1;
-		HideAllBuses();
+		HideAllGuns();
 		HideAllInfo();
 		gunInfo1.SetActive(true);
 		Gun1.SetActive(true);
@@ -102,7 +102,7 @@ public class GunSelectionScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("Gun2Status", 1);
 		PlayerPrefs.SetInt ("Gun3Status", 1);
 		PlayerPrefs.SetInt ("Gun4Status", 1);
-		BusStatus (currentGun);
+		ShowGunStatus (currentGun);
 	}
 
 	public void unlockAllButtonClicked()
@@ -158,17 +158,17 @@ public class GunSelectionScript : MonoBehaviour {
 		if (currentGun == 1) {
 						// Do NOthing
 				} else if (currentGun == 2) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun1.SetActive (true);
 						HideAllInfo();
 						gunInfo1.SetActive(true);
 				} else if (currentGun == 3) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun2.SetActive (true);
 						HideAllInfo();
 						gunInfo2.SetActive(true);
 				} else if (currentGun == 4) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun3.SetActive (true);
 						HideAllInfo();
 						gunInfo3.SetActive(true);
@@ -181,11 +181,11 @@ public class GunSelectionScript : MonoBehaviour {
 				} else {
 						currentGun--;
 				}
-		BusStatus (currentGun);
+		ShowGunStatus (currentGun);
 		
 	}
 
-	private void HideAllBuses ()
+	private void HideAllGuns ()
 	{
 		Gun1.SetActive (false);
 		Gun2.SetActive (false);
@@ -197,17 +197,17 @@ public class GunSelectionScript : MonoBehaviour {
 	{
 		GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
 		if (currentGun == 1) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun2.SetActive (true);
 						HideAllInfo();
 						gunInfo2.SetActive(true);
 				} else if (currentGun == 2) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun3.SetActive (true);
 						HideAllInfo();
 						gunInfo3.SetActive(true);
 				} else if (currentGun == 3) {
-						HideAllBuses ();
+						HideAllGuns ();
 						Gun4.SetActive (true);
 						HideAllInfo();
 						gunInfo4.SetActive(true);
@@ -223,7 +223,7 @@ public class GunSelectionScript : MonoBehaviour {
 				} else {
 						currentGun++;
 				}
-		BusStatus (currentGun);
+		ShowGunStatus (currentGun);
 		
 	}
 
@@ -239,20 +239,20 @@ public class GunSelectionScript : MonoBehaviour {
 	/// A missing key reads as 0, so that rifle shows as locked. A status other than 0 or 1 leaves
 	/// the lock UI as it was. Example: rifle 3 with status 0 shows gunPrices[1] + " coins".
 	/// </summary>
-	void BusStatus (int busNumber)
+	void ShowGunStatus (int gunNumber)
 	{
-		if (busNumber != 1) {
-			int x = PlayerPrefs.GetInt ("Gun"+busNumber+"Status");
+		if (gunNumber != 1) {
+			int x = PlayerPrefs.GetInt ("Gun"+gunNumber+"Status");
 			if (x == 0) {
 				Locked.SetActive (true);
 				BuyButton.SetActive (true);
-				GunPriceText.text = gunPrices [busNumber - 2] + " coins";
+				GunPriceText.text = gunPrices [gunNumber - 2] + " coins";
 			} else if (x == 1) {
 				Locked.SetActive (false);
 				BuyButton.SetActive (false);
 				GunPriceText.text = string.Empty;
 			}
-		} else if (busNumber == 1) {
+		} else if (gunNumber == 1) {
 			Locked.SetActive (false);
 			BuyButton.SetActive (false);
 			GunPriceText.text = string.Empty;

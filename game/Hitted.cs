@@ -3,7 +3,7 @@ using System.Collections;
 
 [System.Serializable]
 public class Hitted : MonoBehaviour	{
-	public static bool Doo = false;
+	public static bool ShowNow = false;
 	public float  Sam;
 	public bool St;
 	private bool Can;
@@ -21,25 +21,25 @@ public class Hitted : MonoBehaviour	{
 			Sam = 0;
 			St = false;		
 		}
-		// A new hit cancels pending Cm calls so shrinking waits until the marker has been shown.
-		if(Doo) {
+		// A new hit cancels pending AllowShrink calls, so shrinking waits until the marker shows.
+		if(ShowNow) {
 			CancelInvoke();
 			Can = false;
-			StartCoroutine(Corr());
-			Doo = false;   
+			StartCoroutine(ShowMarker());
+			ShowNow = false;   
 		} 
 		else {
 			// Queued every frame without a hit to re-enable shrinking after 0.7 seconds.
-			Invoke("Cm", 0.7f);
+			Invoke("AllowShrink", 0.7f);
 		}
 	}
-	public virtual void Cm() {
+	public virtual void AllowShrink() {
 		Can = true;
 	}
 	public virtual void Start () {
 		Sam = 0;
 	}
-	public virtual IEnumerator Corr() {
+	public virtual IEnumerator ShowMarker() {
 		yield return new WaitForSeconds(0.1f);  
 		// Marker appears 0.1 s after the hit and starts shrinking 0.6 s later.
 		Sam = 0.0008558895f;   

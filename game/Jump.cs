@@ -13,7 +13,7 @@ public virtual void Update() {
 if(Fps.GetComponent<CharacterMotor>().grounded) {
 if(!CharacterMotor.isCrouch && Input.GetKeyDown(KeyCode.Space)) {
 GetComponent<Animation>().CrossFade("JumpOn");
-SoundEditor.SendMessage("Jumpx");
+SoundEditor.SendMessage("PlayJumpSound");
 }
 // Did is set on every airborne frame, so landing plays once on the first grounded frame.
 if (Did)

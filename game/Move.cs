@@ -4,7 +4,7 @@ public class Move : MonoBehaviour {
 public GameObject Fps;
 public bool Did;
 
-public virtual void Falsem()
+public virtual void ResetTilt()
 {
 CancelInvoke();
 
@@ -15,12 +15,12 @@ transform.localEulerAngles = Vector3.zero;
 public virtual void Update() {
 // Once moving, any reset waiting to run is cancelled each frame.
 if(Did)
-CancelInvoke("Falsem");
+CancelInvoke("ResetTilt");
 
-// Invoke repeats every frame while tilted; Falsem cancels them all when it runs.
+// Invoke repeats every frame while tilted; ResetTilt cancels them all when it runs.
 if(!Did)
 if(transform.localEulerAngles != Vector3.zero)
-Invoke("Falsem",0.6f);
+Invoke("ResetTilt",0.6f);
 
 if(Fps.GetComponent<CharacterMotor>().grounded) {
 // Movement comes from joystick values stored in PlayerPrefs, not from Input.

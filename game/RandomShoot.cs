@@ -2,23 +2,23 @@ using UnityEngine;
 
 [System.Serializable]
 public class RandomShoot : MonoBehaviour	{
-	public static int Say = 0;
+	public static int Mode = 0;
 	public RandomShoot() {
 	}
 	static RandomShoot() {
 	}
 	public virtual void Update () {
 		// Values outside -1 to 2 leave the current animation playing.
-		if(Say==-1) {
+		if(Mode==-1) {
 			GetComponent<Animation>().Play("Idle");
 		}
-		else if(Say==0) {
+		else if(Mode==0) {
 			GetComponent<Animation>().Play("Ran");
 		}
-		else if(Say==1) {
+		else if(Mode==1) {
 			GetComponent<Animation>().Play("Ran1");
 		}
-		else if(Say==2) {
+		else if(Mode==2) {
 			GetComponent<Animation>().Play("Ran2");
 		}
 	}

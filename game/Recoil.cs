@@ -3,7 +3,7 @@ using System.Collections;
 
 [System.Serializable]
 public class Recoil : MonoBehaviour	{
-	public static bool Doo = false;
+	public static bool KickNow = false;
 	public static float Damage = 0;
 	public float Pos;
 	public float Speed;
@@ -19,13 +19,13 @@ public class Recoil : MonoBehaviour	{
 			angles.x = Pos;
 			transform.eulerAngles = angles;
 		}
-		if(Doo) 
+		if(KickNow) 
 		{
-		  // Each shot resets recovery to the slow speed; Aman raises it to 50 after 0.2 s.
+		  // Each shot resets recovery to the slow speed; RecoverFaster raises it to 50 after 0.2 s.
 		  Speed = 5;
-		  StartCoroutine(Now());
+		  StartCoroutine(Kick());
 		  CancelInvoke();
-		  Doo = false;  
+		  KickNow = false;  
 		}
 		
 		// Pos never rests above zero.
@@ -33,21 +33,21 @@ public class Recoil : MonoBehaviour	{
 		{
 			Pos = 0;
 		}
-		if(!Doo)
+		if(!KickNow)
 		{
             if(!(Pos >= 0))
     		{
     			// Recovers at Damage times Speed degrees per second, e.g. Damage 2 at speed 5
     			// gives 10 degrees per second.
     			Pos += (Time.deltaTime * Damage) * Speed;   
-                Invoke("Aman",0.2f);
+                Invoke("RecoverFaster",0.2f);
     		}
         }
 	}
-    public virtual void Aman() {
+    public virtual void RecoverFaster() {
         Speed = 50;
     }
-	public virtual IEnumerator Now() {
+	public virtual IEnumerator Kick() {
 		  yield return new WaitForSeconds(0.1f);
 		// The kick lands 0.1 s after the shot, tilting by the full recoil amount.
 		Pos -= Damage;

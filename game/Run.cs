@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Run : MonoBehaviour {
 public GameObject Fps;
-public static bool Runing;
+public static bool Running;
 public bool RunModeCam;
 private bool Oneed;
 private bool Did;
@@ -11,17 +11,17 @@ private bool Button;
 
 public virtual void Update () {
 
-// Runing is set below, so the motor gets the previous frame's value.
-CharacterMotor.isRun = Runing;
+// Running is set below, so the motor gets the previous frame's value.
+CharacterMotor.isRun = Running;
 
 if(Did)
-Runing = true;
+Running = true;
 else
 if(Dom)
-Runing = true;
+Running = true;
 
 if(Did == false && Dom == false)
-Runing = false;
+Running = false;
 
 
 // Crouching ends either run mode and sets Button so the stop animation plays once.
@@ -85,7 +85,7 @@ if(!Dom)
 GetComponent<Animation>().Play("RunStart");
 // While the keys are held and Dom is unset, this is queued each frame; after 0.25s the loop below
 // takes over.
-Invoke("Doma",0.25f);
+Invoke("StartRunLoop",0.25f);
 }
 }
 else
@@ -103,7 +103,7 @@ GetComponent<Animation>().Play("Runing");
 
 }
 
-public virtual void Doma()
+public virtual void StartRunLoop()
 {
 Dom = true;
 }

@@ -14,7 +14,7 @@ public class HitParticles	{
 }
 [System.Serializable]
 public class ShootGunBullet : MonoBehaviour	{
-	public static bool Doo = false;
+	public static bool ShootNow = false;
 	public static float Damage = 0;
 	public RaycastHit hit;
 	public float RayForce;
@@ -27,8 +27,8 @@ public class ShootGunBullet : MonoBehaviour	{
 	}
 	public virtual void Update () {
 		// Each shot is handled once: tracer, raycast from this transform, then the flag clears.
-		if(Doo) {
-			Ram ();
+		if(ShootNow) {
+			FireTracer ();
 			if(Physics.Raycast(transform.position, transform.forward, out hit)) {
 				Quaternion normal;
 				normal = Quaternion.FromToRotation(Vector3.forward, hit.normal);
@@ -86,32 +86,32 @@ public class ShootGunBullet : MonoBehaviour	{
 						FindObjectOfType<LastBulletEffect>().FireLastBullet(hit.transform.FindChild("GaurdPivot"));
 					}
 					// Player and target hits show the hit marker.
-					Hitted.Doo = true;
+					Hitted.ShowNow = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Blood, hit.point, normal);
 					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
 				else if(hit.collider.gameObject.tag == "TargetWood") {
 					hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
-					Hitted.Doo = true;
+					Hitted.ShowNow = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Wood, hit.point, normal);
 					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
 				else if(hit.collider.gameObject.tag == "TargetMetal") {
 					hit.collider.gameObject.SendMessage("ApplyDamage", Damage);
-					Hitted.Doo = true;
+					Hitted.ShowNow = true;
 					GameObject PW;
 					PW = (GameObject)Instantiate(Particles.Metal, hit.point, normal);
 					PW.transform.parent = hit.collider.gameObject.transform;	
 				}
 			}
-			Doo = false;
+			ShootNow = false;
 		}
 		
 	}
     
-	public virtual void Ram() {
+	public virtual void FireTracer() {
 		GameObject Ramx;
 		// Tracer starts at the object named FlashHere and is pushed forward with RayForce.
 		Ramx = (GameObject)Instantiate(Particles.Ray, GameObject.Find("FlashHere").transform.position, transform.rotation);

@@ -15,7 +15,7 @@ public class SightAimInformation : MonoBehaviour
 	{
 		// The value is pushed to ScopeZoom before the override below, so ScopeZoom sees the
 		// previous frame's value.
-		ScopeZoom.Zoomx = SniperZoom;
+		ScopeZoom.FieldOfView = SniperZoom;
 
 		if(!ZoomCam)
 			SniperZoom = 12;

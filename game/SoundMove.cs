@@ -27,7 +27,7 @@ public bool Can = true;
 /// <summary>
 /// This is called by Jump through SendMessage when the player jumps from the ground.
 /// </summary>
-public virtual void Jumpx()
+public virtual void PlayJumpSound()
 {
 // Untagged ground uses the rock clips, the same as Concrete.
 if(Ground == "Untagged")
@@ -86,7 +86,7 @@ GetComponent<AudioSource>().PlayOneShot(RockSounds.FallSound,0.7f);
              GetComponent<AudioSource>().PlayOneShot(WaterSounds.FallSound,0.7f);
 }
 
-public virtual void Randomx()
+public virtual void PlayStepSound()
 {
   // The integer Range excludes the maximum, so this gives 1 to 4.
   Sayi = Random.Range(1,5);
@@ -209,10 +209,10 @@ if (Physics.Raycast (transform.position, -Vector3.up, out hit, 5))
     isMove = false;
     }
     
-    // Can allows only one pending Randomx call at a time.
+    // Can allows only one pending PlayStepSound call at a time.
     if(isMove && Can)
     {
-    Invoke("Randomx", Speed);
+    Invoke("PlayStepSound", Speed);
     Can = false;
     }
 }

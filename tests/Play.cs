@@ -20,8 +20,8 @@ public abstract class Play : IDisposable
     {
         PlayerPrefs.DeleteAll();
         GameConstants.soomlaInit = false;
-        ShootGunBullet.Doo = Recoil.Doo = BulletSpawner.Doo = Hitted.Doo = MuzzleFlashRot.Fire = Crouch.crouching = Run.Runing = false;
-        (Zoom.bg, RandomShoot.Say, AimSpeed.Speed, GameplayScript.currentKillCount) = (60, 0, 0, 0);
+        ShootGunBullet.ShootNow = Recoil.KickNow = BulletSpawner.SpawnNow = Hitted.ShowNow = MuzzleFlashRot.Fire = Crouch.crouching = Run.Running = false;
+        (Zoom.FieldOfView, RandomShoot.Mode, AimSpeed.Speed, GameplayScript.currentKillCount) = (60, 0, 0, 0);
         Console.SetOut(log);
         Host.Start();
     }
