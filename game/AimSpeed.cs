@@ -7,13 +7,13 @@ public class AimSpeed : MonoBehaviour	{
 	/// </summary>
 	public static float Speed;
 	public float SpeedS;
-	Vector2 StartGet;
+	Vector2 StartSensitivity;
 	
 	public AimSpeed() {
 	}
 	public virtual void Start () {
 		// Cached so the original sensitivity can be restored when aiming stops.
-		StartGet = GetComponent<SimpleSmoothMouseLook>().sensitivity;
+		StartSensitivity = GetComponent<SimpleSmoothMouseLook>().sensitivity;
 	}
 	public virtual void Update () {
 		SpeedS = Speed;
@@ -21,7 +21,7 @@ public class AimSpeed : MonoBehaviour	{
 		if(CharacterMotor.isAim) {
 			GetComponent<SimpleSmoothMouseLook>().sensitivity = new Vector2(Speed, Speed);
 		} else {
-			GetComponent<SimpleSmoothMouseLook>().sensitivity = StartGet;
+			GetComponent<SimpleSmoothMouseLook>().sensitivity = StartSensitivity;
 		}		
 	}
 	public virtual void Main() {

@@ -16,8 +16,8 @@ public class BulletSpawner : MonoBehaviour	{
 	public virtual void Update () {
 		// Spawns one physics bullet pushed forward with force, then clears the shared flag.
 		if(SpawnNow) {
-			GameObject Bulletx = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-			Bulletx.GetComponent<Rigidbody>().AddForce(transform.forward * force);
+			GameObject NewBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+			NewBullet.GetComponent<Rigidbody>().AddForce(transform.forward * force);
 			
 			SpawnNow = false;
 		}

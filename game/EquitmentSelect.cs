@@ -14,7 +14,7 @@ public class EquitmentSelect : MonoBehaviour	{
 	}
 	public GameObject Laser;
 	public bool Silinced;
-	private int Before;
+	private int SavedRandomShoot;
 	private int Lock;
 	public EquitmentSelect() {
 		Mode = LaserMode.LazerRed;
@@ -24,15 +24,15 @@ public class EquitmentSelect : MonoBehaviour	{
 	}
 	public virtual void Start () {
 		// Stores the enum value plus one, e.g. X2 (1) becomes 2 and X0 (123) becomes 124.
-		Before = ((int)GetComponent<Gun>().GunOptions.RandomShoot+1);
+		SavedRandomShoot = ((int)GetComponent<Gun>().GunOptions.RandomShoot+1);
 		Sights[AimSelect].active = true;
 	}
 	public virtual IEnumerator RestoreRandomShoot() {
 		yield return new WaitForSeconds(0.1f);
-		// A stored 1 means X1 and leaves the mode unchanged; otherwise Before minus 1 is written,
+		// A stored 1 means X1 and leaves the mode unchanged; otherwise the value minus 1 is written,
 		// e.g. 3 gives 2 (X3).
-		if(Before != 1) {
-			GetComponent<Gun>().GunOptions.RandomShoot = (ShootOptions.RandomShootMode)(Before - 1);
+		if(SavedRandomShoot != 1) {
+			GetComponent<Gun>().GunOptions.RandomShoot = (ShootOptions.RandomShootMode)(SavedRandomShoot - 1);
 		}
 	}
 	private bool LockNow;

@@ -212,14 +212,14 @@ public class Gun : MonoBehaviour	{
 			GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.FireSilincerSound, 0.7f);
 		}
 		Recoil.Damage = GunOptions.Recoil;
-		float OlDamage;
+		float ShotDamage;
 		// A silencer halves damage, e.g. 40 becomes 20.
 		if(GunOptions.Silinced) {
-			OlDamage = GunOptions.Damage / 2;
+			ShotDamage = GunOptions.Damage / 2;
 		} else {
-			OlDamage = GunOptions.Damage;
+			ShotDamage = GunOptions.Damage;
 		}
-		ShootGunBullet.Damage = OlDamage;
+		ShootGunBullet.Damage = ShotDamage;
 		// The physical bullet spawns after FireBulletTime, while the hit raycast runs at once.
 		Invoke("SpawnBullet", GunOptions.TimeOptions.FireBulletTime);
 		// Rewinding first lets rapid shots restart the animation from the beginning.
@@ -246,11 +246,11 @@ public class Gun : MonoBehaviour	{
 		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
 		// Fills the clip from reserve, e.g. clip 30, ammo 10, reserve 15: need 20, so ammo becomes
 		// 25 and reserve 0; with reserve 50, ammo becomes 30 and reserve 30.
-		int Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
-		int Farx = GunOptions.LeftAmmo - Fark;
-		if(Farx >= 0) {
-			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
-			GunOptions.Ammo = GunOptions.Ammo + Fark;
+		int Need = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Rest = GunOptions.LeftAmmo - Need;
+		if(Rest >= 0) {
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Need;
+			GunOptions.Ammo = GunOptions.Ammo + Need;
 		}
 		else{
 			GunOptions.Ammo = GunOptions.Ammo + GunOptions.LeftAmmo;
@@ -270,11 +270,11 @@ public class Gun : MonoBehaviour	{
 		GetComponent<AudioSource>().PlayOneShot(GunOptions.Sounds.ReloadSound, 0.7f);
 		GetComponent<Animation>().Play("Reload");
 		yield return new WaitForSeconds(GunOptions.TimeOptions.ReloadTime);
-		int Fark = GunOptions.ClipAmmo - GunOptions.Ammo;
-		int Farx = GunOptions.LeftAmmo - Fark;
-		if(Farx >= 0) {
-			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Fark;
-			GunOptions.Ammo = GunOptions.Ammo + Fark;
+		int Need = GunOptions.ClipAmmo - GunOptions.Ammo;
+		int Rest = GunOptions.LeftAmmo - Need;
+		if(Rest >= 0) {
+			GunOptions.LeftAmmo = GunOptions.LeftAmmo - Need;
+			GunOptions.Ammo = GunOptions.Ammo + Need;
 		}
 		else{
 			GunOptions.Ammo = GunOptions.Ammo + GunOptions.LeftAmmo;
